@@ -2,6 +2,7 @@ using TaleWorlds.Core;
 using TaleWorlds.Engine.GauntletUI;
 using TaleWorlds.Engine.Screens;
 using TaleWorlds.InputSystem;
+using TaleWorlds.Library;
 
 
 namespace tortosa
@@ -26,6 +27,7 @@ namespace tortosa
             this._gauntletLayer = new GauntletLayer(100, "GauntletLayer");
             this._gauntletLayer.IsFocusLayer = true;
             base.AddLayer(this._gauntletLayer);
+            this._gauntletLayer.InputRestrictions.SetInputRestrictions(true, InputUsageMask.All);
             // Focus goes to the layer so its input context receives input while the screen is
             // shown.
             ScreenManager.TrySetFocus(this._gauntletLayer);
