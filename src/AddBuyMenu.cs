@@ -47,8 +47,7 @@ namespace tortosa
         public void AddEliteCohort()
         {
             // Gold exactly equal to the cost is enough, leaving the hero at zero.
-            bool flag = Hero.MainHero.Gold >= this.cohortCost;
-            if (flag)
+            if (Hero.MainHero.Gold >= this.cohortCost)
             {
 
                 InformationManager.DisplayMessage(new InformationMessage("招募了5名托尔托萨女民兵.."));
@@ -65,8 +64,7 @@ namespace tortosa
 
         public void AddSimpleCohort()
         {
-            bool flag = Hero.MainHero.Gold >= this.retinueCost;
-            if (flag)
+            if (Hero.MainHero.Gold >= this.retinueCost)
             {
                 InformationManager.DisplayMessage(new InformationMessage("招募了1名托尔托萨女民兵.."));
                 Hero.MainHero.ChangeHeroGold(-this.retinueCost);
