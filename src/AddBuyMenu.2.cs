@@ -117,7 +117,7 @@ namespace tortosa
         {
             // The listener is non-serialized, so the menu options are registered again in every
             // session.
-            CampaignEvents.OnSessionLaunchedEvent.AddNonSerializedListener(this, new Action<CampaignGameStarter>(this.OnSessionLaunched));
+            CampaignEvents.OnSessionLaunchedEvent.AddNonSerializedListener(this, this.OnSessionLaunched);
         }
 
         public override void SyncData(IDataStore dataStore)

@@ -107,7 +107,7 @@ namespace tortosa
         public override void RegisterEvents()
         {
             // The listener is non-serialized, so it is added again on each load rather than saved.
-            CampaignEvents.OnSessionLaunchedEvent.AddNonSerializedListener(this, new Action<CampaignGameStarter>(this.OnSessionLaunched));
+            CampaignEvents.OnSessionLaunchedEvent.AddNonSerializedListener(this, this.OnSessionLaunched);
         }
 
         public override void SyncData(IDataStore dataStore)
