@@ -82,11 +82,11 @@ namespace tortosa
 
        
 
-        void OnSessionLaunched(CampaignGameStarter obj)
+        void OnSessionLaunched(CampaignGameStarter campaignGameStarter)
         {
             // Both options are added to the "town_keep" menu with the same id. Their order comes
             // from the last argument, 4 here and 5 below.
-            obj.AddGameMenuOption("town_keep", "town_enter_entr_option", "{=tortosaS1}Recruit 1 Tortosa Militia (1000{GOLD_ICON})", delegate (MenuCallbackArgs args)
+            campaignGameStarter.AddGameMenuOption("town_keep", "town_enter_entr_option", "{=tortosaS1}Recruit 1 Tortosa Militia (1000{GOLD_ICON})", delegate (MenuCallbackArgs args)
             {
                 args.optionLeaveType = GameMenuOption.LeaveType.Recruit;
                 // This greys the option out instead of hiding it. The condition returns true, so
@@ -100,7 +100,7 @@ namespace tortosa
                           return;
                       }, false, 4);
 
-            obj.AddGameMenuOption("town_keep", "town_enter_entr_option", "{=tortosaS2}Recruit 5 Tortosa Militia (5000{GOLD_ICON})", delegate (MenuCallbackArgs args)
+            campaignGameStarter.AddGameMenuOption("town_keep", "town_enter_entr_option", "{=tortosaS2}Recruit 5 Tortosa Militia (5000{GOLD_ICON})", delegate (MenuCallbackArgs args)
             {
                 args.optionLeaveType = GameMenuOption.LeaveType.Recruit;
                 args.IsEnabled = Hero.MainHero.Gold >= cohortCost;

@@ -76,11 +76,11 @@ namespace tortosa
             }
         }
 
-        private void OnSessionLaunched(CampaignGameStarter obj)
+        private void OnSessionLaunched(CampaignGameStarter campaignGameStarter)
         {
             // Both options reuse one option id and differ only in their index, 4 and 5, which sets
             // their order in the keep menu.
-            obj.AddGameMenuOption("town_keep", "town_enter_entr_option", "{=tortosaS1}招募1名托尔托萨女民兵(1000{GOLD_ICON}第纳尔)",  delegate (MenuCallbackArgs args)
+            campaignGameStarter.AddGameMenuOption("town_keep", "town_enter_entr_option", "{=tortosaS1}招募1名托尔托萨女民兵(1000{GOLD_ICON}第纳尔)",  delegate (MenuCallbackArgs args)
             {
                 args.optionLeaveType = GameMenuOption.LeaveType.Trade;
                 // The option is greyed out when gold is short, yet the hire method still checks
@@ -92,7 +92,7 @@ namespace tortosa
             {
                 this.AddSimpleCohort();
             }, false, 4, false);
-            obj.AddGameMenuOption("town_keep", "town_enter_entr_option", "{=tortosaS2}招募5名托尔托萨女民兵(5000{GOLD_ICON}第纳尔)", delegate (MenuCallbackArgs args)
+            campaignGameStarter.AddGameMenuOption("town_keep", "town_enter_entr_option", "{=tortosaS2}招募5名托尔托萨女民兵(5000{GOLD_ICON}第纳尔)", delegate (MenuCallbackArgs args)
             {
                 args.optionLeaveType = GameMenuOption.LeaveType.Trade;
                 args.IsEnabled = (Hero.MainHero.Gold >= this.cohortCost);
